@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayerController : MonoBehaviour {
+	public bool canFly;
+	public int CoinsCollected;
+	public int distance;
+	public UISlider flyMeter;
+}

@@ -1,0 +1,6 @@
+public enum PlayerState {
+	Run,
+	Bike,
+	Jumper,
+	Mech
+}
