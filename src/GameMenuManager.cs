@@ -273,10 +273,10 @@ public class GameMenuManager : MonoBehaviour {
 	}
 	
 	public void StoreRidesButton(){
-		StartCoroutine(StoreRidesButtonDay());
+		StartCoroutine(StoreRidesButtonDelay());
 	}
 	
-	IEnumerator StoreRidesButtonDay(){
+	IEnumerator StoreRidesButtonDelay(){
 		foreach(UITweener item in Menus[3].Tweens)
 		{
 			float temp=item.delay;
