@@ -371,7 +371,7 @@ public class GameMenuManager : MonoBehaviour {
    			}
 	}
 	
-	private void OnCurrencyBalanceChanged(VirtualCurrency virtualCurrency, int i, int arg3) {
+	private void OnCurrencyBalanceChanged(VirtualCurrency virtualCurrency, int balance, int amountAdded) {
         TotalChipsLabel.text = virtualCurrency.GetBalance().ToString();
     }
 		
