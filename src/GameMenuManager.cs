@@ -35,7 +35,7 @@ public class GameMenuManager : MonoBehaviour {
 		 try { StoreInventory.BuyItem(ID); } 
 		catch (InsufficientFundsException)
 		 {
-				MobileNativeMessage myAlert = new MobileNativeMessage("Insufficient Coins","You don't have enough coins ");
+				new MobileNativeMessage("Insufficient Coins","You don't have enough coins ");
 		 }
 				
 					
